@@ -1586,11 +1586,11 @@ namespace GJQTSaveEditor
             saveComplete = false;
 
             string shortfilename = "";
-            // The short name is whatever follows the last backslash, e.g. "C:\Saves\a.sav" gives
-            // "a.sav". A name with no backslash leaves it empty, and the method then returns false
-            // without touching the file.
+            // The short name is whatever follows the last backslash or directory separator, e.g.
+            // "C:\Saves\a.sav" or "/saves/a.sav" gives "a.sav". A name with neither leaves it
+            // empty, and the method then returns false without touching the file.
             for (int i = filename.Length - 1; i >= 0; i-- ) {
-                if (filename[i] == '\\') {
+                if (filename[i] == '\\' || filename[i] == Path.DirectorySeparatorChar) {
                     shortfilename = filename.Substring(i + 1);
                     break;
                 }

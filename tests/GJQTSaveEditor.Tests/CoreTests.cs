@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -79,6 +82,47 @@ namespace GJQTSaveEditor.Tests
 
             Assert.True(Core.Instance.GetFileData(path));
             Assert.Equal("（未知场景）", Core.Instance.SceneName);
+        }
+    
+        [Fact]
+        public void Save_BacksUpAndRewritesTheSaveWithTheNewValues()
+        {
+            string path = new TestSave().Write(Path.Combine(dir, "a.sav"));
+            byte[] old = File.ReadAllBytes(path);
+            Core core = Core.Instance;
+            Assert.True(core.GetFileData(path));
+
+            bool saved = false;
+            var boxes = TestSave.WithModal(() => saved = core.Save(path, new IntInSave(10500),
+                new StringInSave("Q12D"), new StringInSave("Q12DY"),
+                new FloatInSave(7.5f), new FloatInSave(-1f), new FloatInSave(0.25f),
+                new TeamInSave(new List<int> { 0, 2, 3 }), new IntInSave(2)));
+
+            Assert.True(saved);
+            Assert.Empty(boxes);
+            string backup = Directory.GetFiles(Path.Combine(Application.StartupPath, "存档备份"), "BAK_*_a.sav")
+                .OrderBy(File.GetLastWriteTimeUtc).Last();
+            Assert.Equal(old, File.ReadAllBytes(backup));
+            File.Delete(backup);
+
+            Assert.True(core.GetFileData(path));
+            Assert.Equal("Q12D", core.GrandSceneTag);
+            Assert.Equal("Q12DY", core.SceneTag);
+            Assert.Equal(10500, core.MainStoryTag);
+            Assert.Equal(new[] { 7.5f, -1f, 0.25f }, new[] { core.X, core.Y, core.Z });
+            Assert.Equal(new byte[] { 1, 0, 1, 1, 0 }, Enumerable.Range(0, 5).Select(core.Team.MemberInTeam));
+            Assert.Equal(2, core.Leader);
+            Assert.Equal("2026-12-13 18:00", core.SaveTime);
+
+            // team: three names of 8, 12 and 11 letters for two of 9 and 11 (47 - 32 = 15 bytes),
+            // grand scene +1, scene +2 at each of its two places
+            int growth = 15 + 1 + 2 * 2;
+            byte[] now = File.ReadAllBytes(path);
+            Assert.Equal(old.Length + growth, now.Length);
+            Assert.Equal(BitConverter.ToInt32(old, 0) + growth, BitConverter.ToInt32(now, 0));
+            int tail = now.Length - 24;
+            Assert.Equal(new[] { 100 + growth, 8, 200, 8, 300, 8 },
+                Enumerable.Range(0, 6).Select(i => BitConverter.ToInt32(now, tail + 4 * i)));
         }
     }
 }
