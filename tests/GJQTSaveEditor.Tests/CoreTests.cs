@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -100,10 +99,7 @@ namespace GJQTSaveEditor.Tests
 
             Assert.True(saved);
             Assert.Empty(boxes);
-            string backup = Directory.GetFiles(Path.Combine(Application.StartupPath, "存档备份"), "BAK_*_a.sav")
-                .OrderBy(File.GetLastWriteTimeUtc).Last();
-            Assert.Equal(old, File.ReadAllBytes(backup));
-            File.Delete(backup);
+            Assert.Equal(old, TestSave.TakeBackup("a.sav"));
 
             Assert.True(core.GetFileData(path));
             Assert.Equal("Q12D", core.GrandSceneTag);

@@ -79,6 +79,18 @@ namespace GJQTSaveEditor.Tests
         }
 
         /// <summary>
+        /// Reads the newest backup that Core.Save made of a file of this short name, and deletes
+        /// the backups of that name.
+        /// </summary>
+        public static byte[] TakeBackup(string shortName)
+        {
+            string[] backups = Directory.GetFiles(Path.Combine(Application.StartupPath, "存档备份"), "BAK_*_" + shortName);
+            byte[] newest = File.ReadAllBytes(backups.OrderBy(File.GetLastWriteTimeUtc).Last());
+            Array.ForEach(backups, File.Delete);
+            return newest;
+        }
+
+        /// <summary>
         /// Runs call while a timer hands each modal form that opens to handle (by default it is
         /// closed), and returns the captions of those forms.
         /// </summary>
