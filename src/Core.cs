@@ -841,6 +841,7 @@ namespace GJQTSaveEditor
         /// StringInSave fields are null and the string properties throw.
         /// </summary>
         public byte[] MemberOnStage { get { return memberOnStage; } }
+        public List<int>[] MemberAbilities { get { return memberAbilities; } }
         public TeamInSave Team { get { return foreTeam; } }
         public string SceneTag { get { return scene.ToString(); } }
         public string GrandSceneTag { get { return grandScene.ToString(); } }
@@ -1053,6 +1054,7 @@ namespace GJQTSaveEditor
                                         posMembers = new long[numCharacters];
                                         newposMembers = new long[numCharacters];
                                         memberOnStage = new byte[numCharacters];
+                                        memberAbilities = new List<int>[numCharacters];
                                         ++findCount;
                                     } else {
                                         r.BaseStream.Position -= 3;
@@ -1083,6 +1085,13 @@ namespace GJQTSaveEditor
                                     ++numMembers;
                                     posMembers[numMembers - 1] = r.BaseStream.Position;
                                     memberOnStage[numMembers - 1] = r.ReadByte();
+                                    // 技能：战斗队形之后的Int32个数，其后各技能代码
+                                    r.BaseStream.Position += 457;
+                                    memberAbilities[numMembers - 1] = new List<int>();
+                                    for (int n = r.ReadInt32(); n > 0; n--) {
+                                        memberAbilities[numMembers - 1].Add(r.ReadInt32());
+                                    }
+                                    r.BaseStream.Position = posMembers[numMembers - 1] + 1;
                                     r.BaseStream.Position += 1000;
                                     // The member list counts as one found item, and only once the
                                     // last record is read.
@@ -1464,6 +1473,10 @@ namespace GJQTSaveEditor
         /// </summary>
         byte[] memberOnStage;
         /// <summary>
+        /// 各人的技能代码
+        /// </summary>
+        List<int>[] memberAbilities;
+        /// <summary>
         /// It is written only when the count tag is found; ParseFile does not reset it.
         /// </summary>
         Int32 numCharacters = 0;
@@ -1576,8 +1589,9 @@ namespace GJQTSaveEditor
         /// <param name="newCoordZ">修改时，新的深度坐标</param>
         /// <param name="newTeam">修改时，新的队伍</param>
         /// <param name="newLeader">修改时，新的话事之人</param>
+        /// <param name="newAbilities">修改时，各人新的技能代码</param>
         /// <returns>是否成功</returns>
-        public bool Save(String filename, IntInSave newMainStory, StringInSave newGrandScene, StringInSave newScene, FloatInSave newCoordX, FloatInSave newCoordY, FloatInSave newCoordZ, TeamInSave newTeam, IntInSave newLeader) {
+        public bool Save(String filename, IntInSave newMainStory, StringInSave newGrandScene, StringInSave newScene, FloatInSave newCoordX, FloatInSave newCoordY, FloatInSave newCoordZ, TeamInSave newTeam, IntInSave newLeader, List<int>[] newAbilities) {
             // Re-entry guard: a nested call while a save is running returns true without writing
             // anything.
             if (!saveComplete) {
@@ -1798,7 +1812,14 @@ namespace GJQTSaveEditor
                         ++numMembersOnStage;
                     }
 
+                    // 技能
+                    s.Write(BitConverter.GetBytes(newAbilities[i].Count), 0, 4);
+                    foreach (int code in newAbilities[i]) {
+                        s.Write(BitConverter.GetBytes(code), 0, 4);
+                    }
+
                     memberOnStage[i] = newMemberOnStage[i];
+                    memberAbilities[i] = newAbilities[i];
                 }
 
                 s.Close();

@@ -95,6 +95,7 @@ namespace GJQTSaveEditor
             // 
             // buttonCancel
             // 
+            this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.buttonCancel.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.buttonCancel.Location = new System.Drawing.Point(79, 6);
             this.buttonCancel.Margin = new System.Windows.Forms.Padding(3, 6, 3, 6);
@@ -106,6 +107,7 @@ namespace GJQTSaveEditor
             // 
             // buttonOK
             // 
+            this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.buttonOK.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.buttonOK.Location = new System.Drawing.Point(3, 6);
             this.buttonOK.Margin = new System.Windows.Forms.Padding(3, 6, 3, 6);

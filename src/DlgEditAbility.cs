@@ -250,7 +250,7 @@ namespace GJQTSaveEditor
         /// <summary>
         /// Opens the dialog modally for one character and returns a new CharacterAbilityInfo built
         /// from the ticked items. original and its abilityList must not be null, because
-        /// SetInfoToForm reads both.
+        /// SetInfoToForm reads both. Cancel and the close box return original itself.
         /// </summary>
         public static CharacterAbilityInfo ShowDialogue(CharacterAbilityInfo original)
         {
@@ -262,8 +262,12 @@ namespace GJQTSaveEditor
             // both read _original.
             _instance._original = original;
             SetInfoToForm(original);
-            // Blocks until the dialog is closed. The ticks are read only after that.
-            _instance.ShowDialog();
+            // Blocks until the dialog is closed. The ticks are read only after OK; Cancel and the
+            // close box give back the original.
+            if (_instance.ShowDialog() != DialogResult.OK)
+            {
+                return original;
+            }
             return GetInfoFromForm();
         }
 

@@ -62,6 +62,7 @@ namespace GJQTSaveEditor
             numericX.Value = (decimal)core.X;
             numericY.Value = (decimal)core.Y;
             numericZ.Value = (decimal)core.Z;
+            teamPanel.ShowTeam();
         }
 
         private void comboBoxCategory_SelectedIndexChanged(object sender, EventArgs e)
@@ -136,8 +137,9 @@ namespace GJQTSaveEditor
                 new FloatInSave((float)numericX.Value),
                 new FloatInSave((float)numericY.Value),
                 new FloatInSave((float)numericZ.Value),
-                core.Team,
-                new IntInSave(core.Leader)))
+                teamPanel.Team,
+                new IntInSave(teamPanel.Leader),
+                teamPanel.Abilities))
             {
                 ShowSave();
                 Messager.Information("存档已保存");

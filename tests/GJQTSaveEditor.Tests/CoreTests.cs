@@ -42,6 +42,8 @@ namespace GJQTSaveEditor.Tests
             Assert.Equal(11, core.MemberOnStage.Length);
             Assert.Equal(1, core.Team.MemberInTeam(4));
             Assert.Equal(0, core.Team.MemberInTeam(2));
+            Assert.Equal(new[] { 1101, 3001 }, core.MemberAbilities[1]);
+            Assert.Empty(core.MemberAbilities[0]);
         }
 
         [Fact]
@@ -95,7 +97,7 @@ namespace GJQTSaveEditor.Tests
             var boxes = TestSave.WithModal(() => saved = core.Save(path, new IntInSave(10500),
                 new StringInSave("Q12D"), new StringInSave("Q12DY"),
                 new FloatInSave(7.5f), new FloatInSave(-1f), new FloatInSave(0.25f),
-                new TeamInSave(new List<int> { 0, 2, 3 }), new IntInSave(2)));
+                new TeamInSave(new List<int> { 0, 2, 3 }), new IntInSave(2), core.MemberAbilities));
 
             Assert.True(saved);
             Assert.Empty(boxes);

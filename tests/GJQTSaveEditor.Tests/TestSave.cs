@@ -22,6 +22,7 @@ namespace GJQTSaveEditor.Tests
         public float X = 1.5f, Y = -2.25f, Z = 10f;
         public int[] Team = { 1, 4 };
         public int[] TailOffsets = { 100, 200, 300 };
+        public Dictionary<int, int[]> Abilities = new Dictionary<int, int[]> { { 1, new[] { 1101, 3001 } } };
 
         public string Write(string path)
         {
@@ -49,7 +50,15 @@ namespace GJQTSaveEditor.Tests
             {
                 Tag(w, "25OR");
                 w.Write((byte)(Team.Contains(i) ? 1 : 0));
-                w.Write(new byte[1000]);
+                // the formation slot at 453, then the abilities' count and codes
+                byte[] record = new byte[1000];
+                int[] codes = Abilities.ContainsKey(i) ? Abilities[i] : new int[0];
+                BitConverter.GetBytes(codes.Length).CopyTo(record, 457);
+                for (int k = 0; k < codes.Length; k++)
+                {
+                    BitConverter.GetBytes(codes[k]).CopyTo(record, 461 + 4 * k);
+                }
+                w.Write(record);
             }
             Tag(w, "34RP"); w.Write(Leader);
             w.Write(new byte[16]);
@@ -91,8 +100,8 @@ namespace GJQTSaveEditor.Tests
         }
 
         /// <summary>
-        /// Runs call while a timer hands each modal form that opens to handle (by default it is
-        /// closed), and returns the captions of those forms.
+        /// Runs call while a timer hands each modal form that opens to handle, if given, then
+        /// closes it, and returns the captions of those forms.
         /// </summary>
         public static List<string> WithModal(Action call, Action<Form> handle = null)
         {
@@ -103,7 +112,8 @@ namespace GJQTSaveEditor.Tests
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
                 {
                     captions.Add(form.Text);
-                    (handle ?? (f => f.Close()))(form);
+                    handle?.Invoke(form);
+                    form.Close();
                 }
             };
             timer.Start();
