@@ -59,6 +59,7 @@ namespace GJQTSaveEditor
             // 
             // buttonAllMagic
             // 
+            this.buttonAllMagic.AutoSize = true;
             this.buttonAllMagic.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.buttonAllMagic.Location = new System.Drawing.Point(200, 6);
             this.buttonAllMagic.Margin = new System.Windows.Forms.Padding(3, 6, 3, 6);
@@ -71,6 +72,7 @@ namespace GJQTSaveEditor
             // 
             // buttonClear
             // 
+            this.buttonClear.AutoSize = true;
             this.buttonClear.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.buttonClear.Location = new System.Drawing.Point(276, 6);
             this.buttonClear.Margin = new System.Windows.Forms.Padding(3, 6, 3, 6);
@@ -83,6 +85,7 @@ namespace GJQTSaveEditor
             // 
             // buttonRestore
             // 
+            this.buttonRestore.AutoSize = true;
             this.buttonRestore.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.buttonRestore.Location = new System.Drawing.Point(352, 6);
             this.buttonRestore.Margin = new System.Windows.Forms.Padding(3, 6, 3, 6);
@@ -96,6 +99,7 @@ namespace GJQTSaveEditor
             // buttonCancel
             // 
             this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.buttonCancel.AutoSize = true;
             this.buttonCancel.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.buttonCancel.Location = new System.Drawing.Point(79, 6);
             this.buttonCancel.Margin = new System.Windows.Forms.Padding(3, 6, 3, 6);
@@ -108,6 +112,7 @@ namespace GJQTSaveEditor
             // buttonOK
             // 
             this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.buttonOK.AutoSize = true;
             this.buttonOK.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.buttonOK.Location = new System.Drawing.Point(3, 6);
             this.buttonOK.Margin = new System.Windows.Forms.Padding(3, 6, 3, 6);
