@@ -913,15 +913,16 @@ namespace GJQTSaveEditor
         /// </returns>
         long MoveToMatchPosition(BinaryReader r, byte[] pattern) {
             Int32[] next = KMPNext(pattern);
-            Int64 position = 0;
             Int64 i = 0;
-            byte b = r.ReadByte();
+            byte b;
 
             try {
+                b = r.ReadByte();
                 while (i < pattern.Length) {
                     if (b == pattern[i]) {
-                        b = r.ReadByte();
-                        ++i;
+                        if (++i < pattern.Length) {
+                            b = r.ReadByte();
+                        }
                     } else {
                         i = next[i];
                         if (i == -1) {
@@ -929,13 +930,13 @@ namespace GJQTSaveEditor
                             ++i;
                         }
                     }
-                    return i < pattern.Length ? -1 : position - i;
                 }
+                return r.BaseStream.Position - i;
             } catch {
                 /* 没有找到。这里暂时不输出 */
             }
 
-            return r.BaseStream.Position;
+            return -1;
         } 
 
         /// <summary>

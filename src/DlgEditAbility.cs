@@ -297,6 +297,7 @@ namespace GJQTSaveEditor
         {
             CharacterAbilityInfo info = new CharacterAbilityInfo();
             info.characterCode = _instance._original.characterCode;
+            info.characterPinyinString = _instance._original.characterPinyinString;
             info.characterIndex = _instance._original.characterIndex;
             info.characterName = _instance._original.characterName;
             info.abilityList = new List<CharacterAbility>();
