@@ -1115,13 +1115,13 @@ namespace GJQTSaveEditor
                                     // All digits of the version string are joined into one number,
                                     // e.g. "1.6.8" gives 168, "1.7" gives 17 and is rejected, and
                                     // "1.6.10" gives 1610 and only triggers the warning.
-                                    string tstr = version.ToString();
+                                    string versionText = version.ToString();
                                     int n = 0;
                                     List<int> digits = new List<int>();
                                     int k = 1;
-                                    for (int i = 0; i < tstr.Length; i++) {
-                                        if (tstr[i] >= '0' && tstr[i] <= '9') {
-                                            digits.Add(tstr[i] - '0');
+                                    for (int i = 0; i < versionText.Length; i++) {
+                                        if (versionText[i] >= '0' && versionText[i] <= '9') {
+                                            digits.Add(versionText[i] - '0');
                                         }
                                     }
                                     for (int i = digits.Count - 1; i >= 0; i--) {
@@ -1131,7 +1131,7 @@ namespace GJQTSaveEditor
                                     // Older versions stop the parse with an error. Newer versions
                                     // only show a notice, and parsing continues.
                                     if (n < 168) {
-                                        Messager.Error("本版时空转换只推荐用来修改古剑1.6.8版存档。本存档版本较老（" + tstr + "），请把它重存为新版的。");
+                                        Messager.Error("本版时空转换只推荐用来修改古剑1.6.8版存档。本存档版本较老（" + versionText + "），请把它重存为新版的。");
                                         r.Close();
                                         return false;
                                     } else if (n > 168) {
@@ -1379,8 +1379,8 @@ namespace GJQTSaveEditor
 
             // findNumCharacters is not in this list; the numMembers == numCharacters test stands
             // in for the member data.
-            bool b1 = findForeTeam && findSecondMysteriousLength && findGrandScene && findScene && findForeMainStory && findDateTime && findCycle && findVersion && findBackMainStory && findBackScene && findCoordinate && findLeader;
-            if (!b1 || numMembers != numCharacters) {
+            bool foundAllTags = findForeTeam && findSecondMysteriousLength && findGrandScene && findScene && findForeMainStory && findDateTime && findCycle && findVersion && findBackMainStory && findBackScene && findCoordinate && findLeader;
+            if (!foundAllTags || numMembers != numCharacters) {
                 return false;
             }
 
