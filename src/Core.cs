@@ -983,7 +983,7 @@ namespace GJQTSaveEditor
             }
             // After the 8-byte check above, this length test is always true.
             if (r.BaseStream.Length >= 4) {
-                firstMysteriousLength = peek = r.ReadInt32();
+                firstMysteriousLength = r.ReadInt32();
             }
             // The file is scanned byte by byte for tags of two ASCII characters plus a two-byte
             // marker. A tag is accepted only after its predecessor was found, giving the order
