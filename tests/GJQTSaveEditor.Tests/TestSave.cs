@@ -8,8 +8,8 @@ using System.Windows.Forms;
 namespace GJQTSaveEditor.Tests
 {
     /// <summary>
-    /// Writes a save in the layout that Core.ParseFile reads (shared/DESIGN.md, "Save layout"),
-    /// with three zero bytes of filler before each tag after the first.
+    /// Writes a save in the layout that Core.ParseFile reads, with three zero bytes of filler
+    /// before each tag after the first.
     /// </summary>
     class TestSave
     {
