@@ -1636,8 +1636,7 @@ namespace GJQTSaveEditor
                     // save with no backup.
                     File.Copy(filename, outfilename, true);
                 } catch {
-                    DialogResult dr = Messager.Warning("无法创建存档的备份。仍旧要冒险修改此存档吗？");
-                    if (dr == DialogResult.No) {
+                    if (Messager.Warning("无法创建存档的备份。仍旧要冒险修改此存档吗？") == DialogResult.No) {
                         saveComplete = true;
                         return false;
                     }
